@@ -1,21 +1,19 @@
-using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class SplashTests
+public class SplashTests : SceneTest
 {
 	[Fact]
-	public void SplashFillsTheBarThenAsksForTheMainMenu ()
+	public void SplashFillsTheBarThenOpensTheMainMenu ()
 	{
-		Engine.Clear ();
-		Application.levelAsked = -1;
-		SplashScript splash = new SplashScript { filedbar = new Image ("filedbar") { fillAmount = 0 } };
-		splash.SplashBtn ();
-		for (int frame = 1; frame < 324; frame++)
-			Engine.Frame ();
-		Assert.Equal (-1, Application.levelAsked);
-		Engine.Frame ();
-		Assert.Equal (1f, splash.filedbar.fillAmount, 3);
-		Assert.Equal (1, Application.levelAsked);
+		Image bar = (Image)Find ("filedbar");
+		Host.Type ("SplashBtn");
+		for (int frame = 1; frame < 323; frame++)
+			Host.Frame ();
+		Assert.Equal ("splash", Host.sceneName);
+		Assert.Equal (0.9f, bar.fillAmount, 3);
+		Host.Frame ();
+		Assert.Equal (1f, bar.fillAmount, 3);
+		Assert.Equal ("main menu", Host.sceneName);
 	}
 }
