@@ -12,6 +12,7 @@ public class MainMenu : MonoBehaviour
 	{
         Application.targetFrameRate = 60;
         AudioListener.pause = false;
+		SoomlaStore.ItemBought += onItemBought;
 		
 		Life.text = Preferences.Instance.Life.ToString ();
 		// The counter is read before the increment below, so the prompt shows on visits 0, 8, 16
@@ -98,6 +99,17 @@ public class MainMenu : MonoBehaviour
 			PlayerPrefsX.SetBool ("jetfighter_remove_ads", true);
 			ConsoliAds.Instance.HideBanner ();
 		}
+	}
+
+	void onItemBought (BillingItem item)
+	{
+		if (item == SoomlaCore.goods [0])
+			remove_ads ();
+	}
+
+	void OnDestroy ()
+	{
+		SoomlaStore.ItemBought -= onItemBought;
 	}
 
 	public void RestorePurchases ()
