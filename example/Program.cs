@@ -2,6 +2,7 @@
 // from the scene files, runs the frames and takes one typed button press a line.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -49,7 +50,7 @@ public static class Host
 	{
 		string[] words = line.Split (new[] { ' ' }, 2);
 		if (words [0] == "wait") {
-			for (int frame = (int)Math.Round (double.Parse (words [1]) * 60); frame > 0; frame--)
+			for (int frame = (int)Math.Round (double.Parse (words [1], CultureInfo.InvariantCulture) * 60); frame > 0; frame--)
 				Frame ();
 			return;
 		}
@@ -136,7 +137,7 @@ public static class Host
 		store.shieldIconBar = Hidden (new GameObject ("ShieldIconBar", store.shield));
 		store.bucksIconBar = Hidden (new GameObject ("BucksIconBar", store.bucks));
 		store.upgradsIconBar = Hidden (new GameObject ("UpgradsIconBar", store.Upgrads));
-		List<GameObject> shown = new List<GameObject> { store.TotalCurrency, store.gunsIconBar, store.shieldIconBar, store.bucksIconBar, store.upgradsIconBar };
+		List<GameObject> roots = new List<GameObject> { store.TotalCurrency, store.gunsIconBar, store.shieldIconBar, store.bucksIconBar, store.upgradsIconBar };
 		for (int i = 0; i < 17; i++) {
 			string key = itemNames [i].Replace (" ", "");
 			List<GameObject> panel = new List<GameObject> { new GameObject ("Button") };
@@ -153,11 +154,11 @@ public static class Host
 				itemImage = new Image (itemNames [i], panel.ToArray ())
 			};
 			store.inAppItems [i].itemImage.SetActive (i == 0);
-			shown.Add (store.inAppItems [i].itemImage);
+			roots.Add (store.inAppItems [i].itemImage);
 		}
-		shown.Add (store.purchaseSucessDilog);
-		shown.Add (store.NotEnoughDilog);
-		Scene ("store", store, shown.ToArray ());
+		roots.Add (store.purchaseSucessDilog);
+		roots.Add (store.NotEnoughDilog);
+		Scene ("store", store, roots.ToArray ());
 	}
 
 	static GameObject[] Entries (string name, int count)
