@@ -332,7 +332,6 @@ public class StoreManager : MonoBehaviour {
 
 	public void onItemClick(GameObject item){
         
-        bool success = false;
 		switch(item.name){
 
 
@@ -353,7 +352,6 @@ public class StoreManager : MonoBehaviour {
                        
                         hideBuyButton(item); //hide the buy button
                         StartCoroutine(showPurchaseSuccessDialog ());
-                        success = true;
 
                 }else{
 					showNotEnoughCoinsDialog ();
@@ -378,7 +376,6 @@ public class StoreManager : MonoBehaviour {
 					GameCurrency.Instance.Currency = -(int)inAppItems [1].itemPrice;
                     hideBuyButton(item);
                    StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 					
 					SetBulletsInventry (1);
 
@@ -402,7 +399,6 @@ public class StoreManager : MonoBehaviour {
 					GameCurrency.Instance.Currency = -(int)inAppItems [2].itemPrice;
                     hideBuyButton(item);
                    StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 					
 					SetBulletsInventry (2);
 
@@ -428,7 +424,6 @@ public class StoreManager : MonoBehaviour {
 					GameCurrency.Instance.Currency = -(int)inAppItems [3].itemPrice;
                     hideBuyButton(item);
                    StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 					
 					SetBulletsInventry (3);
 				} else {
@@ -453,7 +448,6 @@ public class StoreManager : MonoBehaviour {
 					GameCurrency.Instance.Currency = -(int)inAppItems [4].itemPrice;
                     hideBuyButton(item);
                     StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 					
 					SetBulletsInventry (4);
 				} else {
@@ -473,7 +467,6 @@ public class StoreManager : MonoBehaviour {
 				   StartCoroutine(showPurchaseSuccessDialog ());
                    // Buying a character also selects it as the current player.
                    Preferences.Instance.CurrentPlayer = 1;
-                  success = true;
 				} else {
 					showNotEnoughCoinsDialog ();
 				}
@@ -491,7 +484,6 @@ public class StoreManager : MonoBehaviour {
  					hideBuyButton(item);
                    Preferences.Instance.CurrentPlayer = 2;
 				   StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 				} else {
 					showNotEnoughCoinsDialog ();
 				}
@@ -510,7 +502,6 @@ public class StoreManager : MonoBehaviour {
 					hideBuyButton(item);
                     Preferences.Instance.CurrentPlayer = 3;
                     StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 				} else {
 					showNotEnoughCoinsDialog ();
 				}
@@ -544,7 +535,6 @@ public class StoreManager : MonoBehaviour {
 						Preferences.Instance.RevivePotion++;
 						GameCurrency.Instance.Currency = -(int)inAppItems [13].itemPrice;
 						StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 				} else {
 					showNotEnoughCoinsDialog ();
 				}
@@ -559,7 +549,6 @@ public class StoreManager : MonoBehaviour {
 					
 						GameCurrency.Instance.Currency = -(int)inAppItems [14].itemPrice;
 					StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 				} else {
 					showNotEnoughCoinsDialog ();
 				}
@@ -574,7 +563,6 @@ public class StoreManager : MonoBehaviour {
 					
 						GameCurrency.Instance.Currency = -(int)inAppItems [15].itemPrice;
 						StartCoroutine(showPurchaseSuccessDialog ());
-                  success = true;
 				} else {
 					showNotEnoughCoinsDialog ();
 				}
