@@ -211,15 +211,15 @@ public class StoreManager : MonoBehaviour {
 
 	}
 
-    private void hideBuyButton(GameObject _gObject) {
+    private void hideBuyButton(GameObject item) {
 
        //hide the buy button
-        _gObject.transform.Find("Button").gameObject.SetActive(false);
+        item.transform.Find("Button").gameObject.SetActive(false);
     }
 //set bullets counter after buying guns
-	public void onBulletClick(GameObject item1){
+	public void onBulletClick(GameObject item){
 
-		switch (item1.name) {
+		switch (item.name) {
 
 		
 
